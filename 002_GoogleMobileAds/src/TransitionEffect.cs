@@ -64,9 +64,9 @@ public class TransitionEffect : MonoBehaviour
 			float alpha = Mathf.Lerp (targetColor.a, initialColor.a, time);
 			sr.color = new Color (targetColor.r, targetColor.g, targetColor.b, alpha);
 			yield return null;
-
-			Application.LoadLevel (nextScene);
 		}
+
+		Application.LoadLevel (nextScene);
 	}
 
 	IEnumerator FadeOut ()
