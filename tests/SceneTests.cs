@@ -17,16 +17,17 @@ public class SceneTests {
 	[Fact]
 	public void CloudWrapsBelowMinus15BeforeTheTicksMove(){
 		Stage.Clear();
-		moveClouds cloud = new GameObject("cloud").AddComponent<moveClouds>();
-		cloud.speed = -10;
-		cloud.transform.position = new Vector3(-14, 5, 0);
+		moveClouds[] clouds = { new GameObject("cloud").AddComponent<moveClouds>(), new GameObject("cloud").AddComponent<moveClouds>() };
+		clouds[0].transform.position = new Vector3(-12, 5, 0);
+		clouds[1].transform.position = new Vector3(-12.5f, 5, 0);
+		clouds[0].speed = clouds[1].speed = -10;
 		Engine.Frame(0.3f);
-		Assert.Equal(-17, cloud.transform.position.x, 3);
 		Engine.Frame(0.1f);
-		Assert.Equal(-17, cloud.transform.position.x, 3);
+		Assert.Equal(-15, clouds[0].transform.position.x, 3);
 		Engine.Frame(0.2f);
-		Assert.Equal(23, cloud.transform.position.x, 3);
-		Assert.Equal(5, cloud.transform.position.y);
+		Assert.Equal(-17, clouds[0].transform.position.x, 3);
+		Assert.Equal(23, clouds[1].transform.position.x, 3);
+		Assert.Equal(5, clouds[1].transform.position.y);
 	}
 
 	[Fact]
