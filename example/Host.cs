@@ -47,7 +47,7 @@ public static class Host {
 	/// <summary>
 	/// Runs frames of 0.1 s until done, 100 s at most.
 	/// </summary>
-	public static void RunUntil(Func<bool> done){
+	static void RunUntil(Func<bool> done){
 		for(int i = 0; i < 1000 && !done(); i++){
 			Engine.Frame(0.1f);
 		}

@@ -112,9 +112,7 @@ namespace UnityEngine
 			copy.transform = copy.GetComponent<Transform>();
 			copy.transform.children = new List<Transform>();
 			copy.transform.parentTransform = parent;
-			if (parent == null)
-				copy.transform.localPosition = transform.position;
-			else
+			if (parent != null)
 				parent.children.Add(copy.transform);
 			Engine.objects.Add(copy);
 			foreach (Transform child in transform.children)
