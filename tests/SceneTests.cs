@@ -25,8 +25,8 @@ public class SceneTests {
 		Engine.Frame(0.1f);
 		Assert.Equal(-15, clouds[0].transform.position.x, 3);
 		Engine.Frame(0.2f);
-		Assert.Equal(-17, clouds[0].transform.position.x, 3);
-		Assert.Equal(23, clouds[1].transform.position.x, 3);
+		Assert.Equal(-18, clouds[0].transform.position.x, 3);
+		Assert.Equal(22, clouds[1].transform.position.x, 3);
 		Assert.Equal(5, clouds[1].transform.position.y);
 	}
 

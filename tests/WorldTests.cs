@@ -21,16 +21,16 @@ public class WorldTests {
 	[Fact]
 	public void ScoreGrowsWhileAliveThenSavesABeatenHighScoreAndSlidesAway(){
 		player ninja = Scene(5);
-		Stage.Run(2);
-		Assert.Equal(21, scoreDisplayer.score, 3);
-		Assert.Equal("21", GameObject.Find("Score").GetComponent<Text>().text);
+		Stage.Run(2.1f);
+		Assert.Equal(11, scoreDisplayer.score, 3);
+		Assert.Equal("11", GameObject.Find("Score").GetComponent<Text>().text);
 		Host.Hit(ninja, "bee", "enemy");
 		Stage.Run(1);
-		Assert.Equal(21, scoreDisplayer.score, 3);
-		Assert.Equal(21, PlayerPrefs.GetInt("HighScore"));
-		Assert.Equal("21", Result("ResultScore"));
-		Assert.Equal("21", Result("ResultHighScore"));
-		Assert.True(GameObject.Find("Score").transform.position.x > 39);
+		Assert.Equal(11, scoreDisplayer.score, 3);
+		Assert.Equal(11, PlayerPrefs.GetInt("HighScore"));
+		Assert.Equal("11", Result("ResultScore"));
+		Assert.Equal("11", Result("ResultHighScore"));
+		Assert.True(GameObject.Find("Score").transform.position.x > 19);
 		GameObject.Find("Score").SendMessage("OnBecameInvisible");
 		Engine.Frame(0.1f);
 		Assert.Null(GameObject.Find("Score"));

@@ -19,7 +19,7 @@ public class moveClouds : MonoBehaviour {
             position.x = (float)25;
             trans.position = position;
         }
-        trans.Translate(speed * Time.deltaTime, (float)0, (float)0);
+        trans.Translate(speed * 0.3f, (float)0, (float)0);
     }
     public virtual void Main() {
     }

@@ -30,6 +30,7 @@ public class Screenshot : MonoBehaviour {
 		screenshotTex.Apply();
 		
 		byte[] dataToSave = screenshotTex.EncodeToPNG();
+		Destroy(screenshotTex);
 
 		// The file goes straight into persistentDataPath. Its name is destinationFolder followed
 		// by the time stamp, so destinationFolder is a name prefix, not a subfolder.
@@ -46,7 +47,7 @@ public class Screenshot : MonoBehaviour {
 		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
 		intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), textShare);
-		intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+		intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
 		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");

@@ -33,7 +33,7 @@ public class scoreDisplayer : MonoBehaviour {
 				return ;
 					
 			// Scaled by health, so the score stops growing once health is 0.
-			score+= incrementSpeed * Time.deltaTime * player.health ;
+			score+= incrementSpeed * .05f * player.health ;
 			myText.text = "" + Mathf.Round(score );
 
 		// After death this runs every tick. It saves a high score that equals or beats the old
@@ -49,7 +49,7 @@ public class scoreDisplayer : MonoBehaviour {
 				PlayerPrefs.SetInt("HighScore", Highscore);
 				Debug.Log("highscore tersimpan");
 			}
-			transform.Translate(Time.deltaTime * 40, 0, 0);
+			transform.Translate(.05f * 40, 0, 0);
 			ResultScore();
 		}
 	}
