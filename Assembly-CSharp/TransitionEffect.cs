@@ -91,9 +91,7 @@ public class TransitionEffect : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{
-		float a = transform.position.y;
-
-		if (a <= -8)
+		if (transform.position.y <= -8)
 		{
 			Destroy (gameObject);
 		}

@@ -10,16 +10,16 @@ public class moveClouds : MonoBehaviour {
     public virtual void Start() {
         trans = transform;
         // Runs every 0.3 seconds, not every frame.
-        InvokeRepeating("Updates", (float)0, 0.3f);
+        InvokeRepeating("Updates", 0, 0.3f);
     }
     public virtual void Updates() {
         // Below x -15 it wraps to 25; this tick's translation still applies afterwards.
         if (!(trans.position.x >= -15)) {
             Vector3 position = trans.position;
-            position.x = (float)25;
+            position.x = 25;
             trans.position = position;
         }
-        trans.Translate(speed * 0.3f, (float)0, (float)0);
+        trans.Translate(speed * 0.3f, 0, 0);
     }
     public virtual void Main() {
     }
