@@ -13,16 +13,16 @@ public class ListManager : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		Contents = new List<AdsItemListView>();
-		foreach(GameData go in gameDataReference.gameData){
-			if(!go.enable) continue;
+		foreach(GameData gd in gameDataReference.gameData){
+			if(!gd.enable) continue;
 
 			GameObject g = Instantiate(ItemListPrefab) as GameObject;
 			g.transform.parent = contentRoot.transform;
 			// Assigning parent keeps world scale, so local scale is reset to one under the content
 			// root.
 			g.transform.localScale = Vector3.one;
-			AdsItemListView m = (AdsItemListView) g.GetComponent<AdsItemListView>();
-			m.SetData(go);
+			AdsItemListView m = g.GetComponent<AdsItemListView>();
+			m.SetData(gd);
 			Contents.Add(m);
 		}
 
